@@ -76,9 +76,9 @@ public class DiamondMinigame : MonoBehaviour {
 		GameObject.Find("home").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find("retry").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find("rateus").GetComponent<tk2dButton>().enabled = true;
-		GameObject.Find("home").AddComponent<ButtonEffect>();
-		GameObject.Find("retry").AddComponent<ButtonEffect>();
-		GameObject.Find("rateus").AddComponent<ButtonEffect>();
+		GameObject.Find("home").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("retry").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("rateus").AddComponent<ScaleBtnEffect>();
 		TsAdsManager.ShowChartboost();
 	}
 	void home(){

@@ -330,7 +330,7 @@ public class GardenScene : MonoBehaviour {
 	}
 	void samplesdrag(){
 		for(int i=1;i<=12;i++){
-			GameObject.Find("sample"+i).AddComponent<buttonscript2>();
+			GameObject.Find("sample"+i).AddComponent<ScaleBtnEffect>();
 			GameObject.Find("sample"+i).AddComponent<ObjectTrigger>();
 		}
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
