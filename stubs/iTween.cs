@@ -93,9 +93,10 @@ public class iTween : MonoBehaviour {
 	}
 
 	void Apply(float done) {
+		float eased = Ease(back ? 1 - done : done);
 		Vector3 value = shake
 			? from + new Vector3(to.x * UnityEngine.Random.Range(-1f, 1f), to.y * UnityEngine.Random.Range(-1f, 1f), to.z * UnityEngine.Random.Range(-1f, 1f)) * (1 - done)
-			: from + (to - from) * Ease(back ? 1 - done : done);
+			: eased >= 1 ? to : from + (to - from) * eased;
 		if (property == "scale") transform.localScale = value;
 		else if (property == "rotation") transform.localRotation = Quaternion.Euler(value.x, value.y, value.z);
 		else if (local) transform.localPosition = value;

@@ -21,7 +21,10 @@ static class Play {
 		return printed.ToString();
 	}
 
-	public static Vector3 At(string name) {
-		return GameObject.Find(name).transform.position;
+	/// <summary>The object stands at x, y, to a thousandth.</summary>
+	public static void At(string name, float x, float y) {
+		Vector3 position = GameObject.Find(name).transform.position;
+		Assert.Equal(x, position.x, 0.001f);
+		Assert.Equal(y, position.y, 0.001f);
 	}
 }
