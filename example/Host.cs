@@ -35,7 +35,10 @@ public static class Host {
 			case "show": Show(words[1]); return;
 			case "add": Add(words); return;
 			}
-		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
+		} catch (IndexOutOfRangeException) {
+		} catch (Exception e) {
+			Console.WriteLine(line + ": " + e.Message);
+			return;
 		}
 		Console.WriteLine("commands: load SCENE | tap NAME | drag NAME TARGET | drag NAME X Y | wait SECONDS | show NAME | add NAME COMPONENT [FIELD=VALUE ...]");
 	}
