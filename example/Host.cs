@@ -72,13 +72,12 @@ public static class Host {
 		GameObject held = Reach(words[1]);
 		if (held == null) return;
 		Vector3 start = held.transform.position;
-		Vector3 end;
-		if (words.Length > 3) end = new Vector3(Number(words[2]), Number(words[3]), start.z);
-		else if (GameObject.Find(words[2]) != null) end = GameObject.Find(words[2]).transform.position;
-		else {
+		GameObject target = words.Length > 3 ? null : GameObject.Find(words[2]);
+		if (words.Length <= 3 && target == null) {
 			Console.WriteLine(words[2] + " is not in the scene");
 			return;
 		}
+		Vector3 end = target != null ? target.transform.position : new Vector3(Number(words[2]), Number(words[3]), start.z);
 		Engine.Step(() => held.SendMessage("OnMouseDown"));
 		int steps = (int)Math.Ceiling((end - start).magnitude / dragStep);
 		for (int i = 1; i <= steps; i++) {
