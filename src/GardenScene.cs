@@ -303,8 +303,7 @@ public class GardenScene : MonoBehaviour {
 		if(SceneSelection.sceneselect == 2){
 			while(GameObject.Find("sample1").GetComponent<tk2dTiledSprite>().dimensions.y < 216f  ){
 				for(int i=1;i<=12;i++){
-					// Width 137.18 here, whereas Start set 140.5 for this crop.
-					GameObject.Find("sample"+i).GetComponent<tk2dTiledSprite>().dimensions = new Vector2(137.18f,GameObject.Find("sample"+i).GetComponent<tk2dTiledSprite>().dimensions.y+increasesample);
+					GameObject.Find("sample"+i).GetComponent<tk2dTiledSprite>().dimensions = new Vector2(140.5f,GameObject.Find("sample"+i).GetComponent<tk2dTiledSprite>().dimensions.y+increasesample);
 				}
 				increasesample = increasesample + 0.01f;
 				yield return new WaitForSeconds(0.01f);
