@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
 /// <summary>
 /// Moves "object" through three rows of four holes; each row starts when moveobject is called and
 /// returns the object to its start.

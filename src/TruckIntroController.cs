@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
 /// <summary>
 /// Drives the truck over three fields in turn; each pass waits for the player to press "truckbtn",
 /// which calls truckstart by name.
