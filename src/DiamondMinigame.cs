@@ -55,7 +55,7 @@ public class DiamondMinigame : MonoBehaviour {
 	{
 		yield return  new WaitForSeconds(0.5f);
 		if (!stopCo) {
-			positionIndex = (int)Random.Range (0, 5);
+			positionIndex = Random.Range (0, 5);
 			// Lane 1 is skipped, so one roll in five spawns nothing.
 			if (positionIndex == 0 || positionIndex == 2 || positionIndex == 3 || positionIndex == 4) {
 			
