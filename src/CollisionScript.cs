@@ -193,8 +193,8 @@ public class CollisionScript : MonoBehaviour {
 
 
 			}
-			// Scene 4 vegetables carry tk2dSprite and the others tk2dTiledSprite, so the wrong
-			// component for a scene gives null here.
+			// Carrots (sceneselect 4) carry tk2dSprite and the other crops tk2dTiledSprite, so the
+			// wrong component for a crop gives null here.
 			if (SceneSelection.sceneselect == 4) {
 
 				other.gameObject.GetComponent<tk2dSprite>().SortingOrder = 35;

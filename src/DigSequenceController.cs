@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class DigSequenceController:MonoBehaviour {
 	/// <summary>
-	/// Counts arrivals at the start position; objectD runs once before each row and once more after
-	/// the last is started, so it reaches 3 before the final row.
+	/// Counts arrivals at the start position; objectD runs once before each row, so it reaches 3
+	/// before the final row.
 	/// </summary>
 	int counter;
 	/// <summary>
@@ -38,8 +38,7 @@ public class DigSequenceController:MonoBehaviour {
 			GameObject.Find("col2").GetComponent<BoxCollider>().enabled=true;
 			GameObject.Find("Arrow2").transform.localPosition=new Vector2(2.02707f,-0.6879511f);
 			GameObject.Find("Arrow2").AddComponent<DownArrowEffect>();
-			// The arrow starts fully transparent at its spot; DownArrowEffect is relied on to make
-			// it visible.
+			// The arrow is set fully transparent at its spot; DownArrowEffect only bobs it.
 			GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0);
 		}
 		if(counter==3) {

@@ -54,8 +54,8 @@ public class GardenScene : MonoBehaviour {
 	/// </summary>
 	void  objectD(){
 		counter++;
-		// Adds a fresh ObjectTrigger and jelly2 on every arrival, so after three rows the object
-		// carries three of each.
+		// Adds ObjectTrigger and jelly2 again on every arrival; CollisionScript removes both when
+		// the can reaches a row, so the object carries one of each at a time.
 		GameObject.Find("object").AddComponent<ObjectTrigger>();
 		GameObject.Find("object").GetComponent<BoxCollider>().isTrigger = true;
 		// Random.Range with ints excludes the upper bound, so this picks random1 to random14.
@@ -71,7 +71,7 @@ public class GardenScene : MonoBehaviour {
 			GameObject.Find("col2").GetComponent<BoxCollider>().enabled = true;
 			GameObject.Find("Arrow2").transform.localPosition =  new Vector2 (2.02707f,-0.6879511f);
 			GameObject.Find("Arrow2").AddComponent<DownArrowEffect>();
-			// Arrow starts fully transparent; DownArrowEffect is left to fade it in.
+			// Arrow is set fully transparent; DownArrowEffect only bobs it.
 			GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 			GameObject.Find("watercol").transform.localPosition =  new Vector2 (-2.56f,-1.41f);
 		}
@@ -254,8 +254,7 @@ public class GardenScene : MonoBehaviour {
 	void carrotdg(){
 		for(int i=1;i<=12;i++){
 			GameObject.Find("carrot"+i).AddComponent<ObjectTrigger>();
-			// Resumes the tweens paused by iTween.Stop earlier so the carrots move again while
-			// being gathered.
+			// iTween.Stop in carrot has already ended these tweens, so nothing is left to resume.
 			iTween.Resume(GameObject.Find("carrot"+i));
 		}
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
