@@ -28,8 +28,8 @@ public class BeeDropScenario : MonoBehaviour {
 		// "random1" to "random14". A fifteenth clip would need the bound raised to 16.
 		GameObject.Find ("random" + Random.Range (1, 15)).GetComponent<AudioSource> ().Play ();
 		counter++;
-		// This runs on every return and adds ObjectTrigger again; CollisionScript removed it at
-		// the row.
+		// This runs on every return and adds ObjectTrigger again; CollisionScript removes it when
+		// the bucket reaches a row, so the object carries one at a time.
 		GameObject.Find ("object").AddComponent<ObjectTrigger>();
 		GameObject.Find ("object").GetComponent<BoxCollider> ().isTrigger = true;
 
